@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LevelBuilder : MonoBehaviour {
+
+    #region publics
+    public bool died;
+    #endregion
+}
