@@ -14,7 +14,7 @@ namespace UnityEngine.Advertisements {
 	public static class Advertisement {
 		public static bool ready = true;
 		public static ShowResult result = ShowResult.Finished;
-		public static readonly List<string> shown = new List<string>();
+		public static readonly List<string> shown = new();
 
 		public static bool IsReady(string placementId) => ready;
 		public static void Show(string placementId, ShowOptions options = null) {

@@ -1,5 +1,5 @@
-using UnityEngine;
 using System.Linq;
+using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
