@@ -4,8 +4,8 @@ using UnityStandardAssets.Characters.FirstPerson;
 public class AutoControl : MonoBehaviour {
 
     #region privates
-    LevelBuilder troller;
-    FirstPersonController trollerSpeed;
+    LevelBuilder levelBuilder;
+    FirstPersonController playerController;
     Transform playerPos;
     float playerDist;
     #endregion
@@ -23,15 +23,15 @@ public class AutoControl : MonoBehaviour {
     // Use this for initialization
     void Start() {
         // Needs objects named Player and PlayerHead carrying these components.
-        trollerSpeed = GameObject.Find("Player").GetComponent<FirstPersonController>();
-        troller = GameObject.Find("Player").GetComponent<LevelBuilder>();
+        playerController = GameObject.Find("Player").GetComponent<FirstPersonController>();
+        levelBuilder = GameObject.Find("Player").GetComponent<LevelBuilder>();
         playerPos = GameObject.Find("PlayerHead").GetComponent<Transform>();
 
         #region ObjectType1
         if (objectType == 1) {
             // Run speed 20 turns speed 5 into 10; read once, so later run-speed changes are
             // ignored.
-            speed = speed * (trollerSpeed.m_RunSpeed / 10);
+            speed = speed * (playerController.m_RunSpeed / 10);
             // Int Range excludes the max, so side is 0 or 1.
             int side = UnityEngine.Random.Range(0, 2);
             if (side == 1) {
@@ -65,7 +65,7 @@ public class AutoControl : MonoBehaviour {
         #endregion
 
         #region Stopp
-        if (troller.died) {
+        if (levelBuilder.died) {
         }
         #endregion
     }

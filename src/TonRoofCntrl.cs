@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
 
 public class TonRoofCntrl : MonoBehaviour {
-    FirstPersonController troller;
+    FirstPersonController playerController;
     Transform playerPos;
     Animator anim;
 
@@ -21,11 +21,11 @@ public class TonRoofCntrl : MonoBehaviour {
         audio = GetComponent<AudioSource>();
         anim = GetComponent<Animator>();
         playerPos = GameObject.Find("PlayerHead").GetComponent<Transform>();
-        troller = GameObject.Find("Player").GetComponent<FirstPersonController>();
+        playerController = GameObject.Find("Player").GetComponent<FirstPersonController>();
 
         // Scales the inspector speed by a tenth of the player's run speed, so a run speed of 10
         // leaves it unchanged and 5 halves it.
-        speed = speed * (troller.m_RunSpeed / 10);
+        speed = speed * (playerController.m_RunSpeed / 10);
 
     }
 	
